@@ -62,11 +62,13 @@ public class mainmenu : MonoBehaviour
 	}
 	void Update ()
 	{		
+#if UNITY_EDITOR
 		if (Input.GetKeyDown (KeyCode.D)) 
 		{
 			print ("Prefs Deleted");
 			PlayerPrefs.DeleteAll ();
 		}
+#endif
 		// These flags let play and back run from Update when set in the inspector or elsewhere;
 		// each method clears its own flag so it runs once.
 		if (isplay) 

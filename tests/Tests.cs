@@ -126,12 +126,12 @@ public class Tests
 	}
 
 	[Fact]
-	public void KeyDDeletesPrefs()
+	public void KeyDKeepsPrefs()
 	{
 		Menu();
 		PlayerPrefs.SetInt("lvl", 3);
 		Input.held = KeyCode.D;
 		MonoBehaviour.Frame(0);
-		Assert.Equal(0, PlayerPrefs.GetInt("lvl"));
+		Assert.Equal(3, PlayerPrefs.GetInt("lvl"));
 	}
 }
