@@ -17,8 +17,7 @@ public class mainmenu : MonoBehaviour
 
 	void Start()
 	{
-		// -1 keeps the screen from dimming while the menu is open.
-		Screen.sleepTimeout = -1;	
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;	
 		if(PlayerPrefs.GetInt("removeads")==0)
 		{
 		AdsManager.Instance.HideBanner();

@@ -5,7 +5,7 @@ public class testsplash : MonoBehaviour {
 
     void Start()
     {
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         Time.timeScale = 1;
         // The name string must match levelload exactly, since Invoke finds the method by name.
         Invoke("levelload", 6f);

@@ -77,6 +77,8 @@ namespace UnityEngine
 		public static int sleepTimeout;
 	}
 
+	public static class SleepTimeout { public const int NeverSleep = -1; }
+
 	public enum KeyCode { D }
 
 	public static class Input
@@ -121,6 +123,6 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.Advertisements
 {
-	// The Unity Ads package: MainMenu.cs only imports the namespace.
+	// Unity Ads: MainMenu.cs only imports the namespace.
 	public static class Advertisement { }
 }
